@@ -13,6 +13,7 @@ public class MenuManager : MonoBehaviour
     public Button btnPlayWithPlayer;
     public Button btnClose;
     public RectTransform Ui;
+    public Cs_Page[] pages;
 
     [Header("Search For Opponent")]
     [Header("Audio")]
@@ -83,6 +84,16 @@ public class MenuManager : MonoBehaviour
 
     public void OnClick_btns_Down(int index)
     {
-
+        for (int i = 0; i < pages.Length; i++)
+        {
+            if (i == index)
+            {
+                pages[i].ShowPage();
+            }
+            else
+            {
+                pages[i].ClosePage();
+            }
+        }
     }
 }

@@ -28,6 +28,7 @@ public class MessageManager : MonoBehaviour
     public Button btnOkBrown;
     public Button btn_Close;
     public GameObject Message;
+    public Text txtMessage;
 
     [Header("Reward")]
     public GameObject Reward;
@@ -165,6 +166,26 @@ public class MessageManager : MonoBehaviour
         One,
         Two,
         Three
+    }
+
+    public static void ShowMessage(string message, Type_M type, Type_MB buttons, Action green = null, Action red = null, Action brown = null, Action close = null, bool goToMainMenu = false)
+    {
+        I.Bg.sprite = type == Type_M.Information ? I.Information : type == Type_M.Error ? I.Error : I.Warning;
+        I.Header.SetActive(true);
+        I.txtMessage.text = message;
+        I.btnOkBrown.gameObject.SetActive(buttons != Type_MB.Two);
+        I.btnYesGreen.gameObject.SetActive(buttons != Type_MB.One);
+        I.btnNoRed.gameObject.SetActive(buttons != Type_MB.One);
+        I.actionGreen = green;
+        I.actionRed = red;
+        I.actionBrown = brown;
+        I.CLOSE = close;
+        I.isGoToMainMenu = goToMainMenu;
+        I.Message.SetActive(true);
+        I.Wait.SetActive(false);
+        I.Reward.SetActive(false);
+        I.anim.Play("Show");
+        IsShowMessage = true;
     }
 
     /// <summary>
