@@ -19,6 +19,10 @@ public class MenuTests
 
     static bool[] Panels(MessageManager m) => new[] { m.Message.activeSelf, m.Wait.activeSelf, m.Reward.activeSelf };
 
+    static bool[] Buttons(MessageManager m) => new[] { m.btnOkBrown.gameObject.activeSelf, m.btnYesGreen.gameObject.activeSelf, m.btnNoRed.gameObject.activeSelf };
+
+    static bool[] Pages(MenuManager menu) => Array.ConvertAll(menu.pages, page => page.Page.activeSelf);
+
     static string Printed(Action action)
     {
         var console = Console.Out;
@@ -112,7 +116,7 @@ public class MenuTests
         MessageManager.ShowMessage("Leave?", MessageManager.Type_M.Warning, MessageManager.Type_MB.Two, () => ran += "yes", () => ran += "no");
         Assert.Equal("Leave?", m.txtMessage.text);
         Assert.Same(m.Warning, m.Bg.sprite);
-        Assert.Equal(new[] { false, true, true }, new[] { m.btnOkBrown.gameObject.activeSelf, m.btnYesGreen.gameObject.activeSelf, m.btnNoRed.gameObject.activeSelf });
+        Assert.Equal(new[] { false, true, true }, Buttons(m));
         Assert.Equal(new[] { true, false, false }, Panels(m));
         Assert.True(MessageManager.IsShowMessage);
         m.OnClickGreen();
@@ -125,10 +129,10 @@ public class MenuTests
 
         MessageManager.ShowMessage("Lost", MessageManager.Type_M.Error, MessageManager.Type_MB.One, brown: () => ran += " ok", goToMainMenu: true);
         Assert.Same(m.Error, m.Bg.sprite);
-        Assert.Equal(new[] { true, false, false }, new[] { m.btnOkBrown.gameObject.activeSelf, m.btnYesGreen.gameObject.activeSelf, m.btnNoRed.gameObject.activeSelf });
+        Assert.Equal(new[] { true, false, false }, Buttons(m));
         m.OnClickBrown();
         Assert.Equal("yesno ok", ran);
-        Assert.Equal(new[] { false, false, true }, Array.ConvertAll(scene.Menu.pages, page => page.Page.activeSelf));
+        Assert.Equal(new[] { false, false, true }, Pages(scene.Menu));
 
         MessageManager.ShowMessage("Hello", MessageManager.Type_M.Information, MessageManager.Type_MB.Three, close: () => ran += " closed");
         m.OnClickGreen();
@@ -141,13 +145,13 @@ public class MenuTests
     {
         var pages = scene.Menu.pages;
         scene.Menu.OnClick_btns_Down(1);
-        Assert.Equal(new[] { false, true, false }, Array.ConvertAll(pages, page => page.Page.activeSelf));
+        Assert.Equal(new[] { false, true, false }, Pages(scene.Menu));
         Assert.Equal(new[] { false, true, false }, Array.ConvertAll(pages, page => page.ButtonsBold.activeSelf));
         Assert.Equal(new[] { 1f, 1.8f, 1f }, Array.ConvertAll(pages, page => page.LayoutElement.flexibleWidth));
 
         pages[0].ButtonsBold = null;
         scene.Menu.OnClick_btns_Down(0);
-        Assert.Equal(new[] { true, false, false }, Array.ConvertAll(pages, page => page.Page.activeSelf));
+        Assert.Equal(new[] { true, false, false }, Pages(scene.Menu));
     }
 
     [Fact]
