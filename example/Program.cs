@@ -1,4 +1,4 @@
-// The start: does Unity's part for the menu scene and the Loading scene, and no more. It builds the
+// Does Unity's part for the menu scene and the Loading scene, and no more. It builds the
 // objects that each scene holds, sets their fields as Unity's loader would, and calls Awake, Start
 // and Update.
 using System;

@@ -1,5 +1,5 @@
-// A test a job, through the scripts as the example joins them. The engine's state is static, so the
-// tests run one at a time.
+// One test for each part of the menu, through the scripts as the example joins them. The engine's
+// state is static, so the tests run one at a time.
 using System;
 using System.Collections;
 using System.IO;
